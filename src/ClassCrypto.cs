@@ -106,6 +106,15 @@ namespace Print_Delivery_Order
         public string type { get; set; }
     }
 
+    public class ScriptPubKeyZchain
+    {
+        public string asm { get; set; }
+        public string hex { get; set; }
+        public int reqSigs { get; set; }
+        public string type { get; set; }
+        public List<string> addresses { get; set; }
+    }
+
     public class SearchResultDOGE
     {
         public int block_id { get; set; }

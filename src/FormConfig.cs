@@ -17,10 +17,10 @@ namespace Print_Delivery_Order
 
         string businessId = null;
         /// <summary>
-        /// The config file has a fixed absolute path. GetConfig skips loading when the file does
-        /// not exist, so the form then opens with empty fields.
+        /// The config file lies in the program's folder, Program.pdoDir. GetConfig skips loading
+        /// when the file does not exist, so the form then opens with empty fields.
         /// </summary>
-        string jsonFile = @"c:\Almetra\Application\Print Delivery Order\PdoConfig.json";
+        string jsonFile = Program.pdoDir + "PdoConfig.json";
 
         public FormConfig()
         {
@@ -217,7 +217,7 @@ namespace Print_Delivery_Order
         {
             // The copy count is checked before anything is copied into printerInfo. If it is not a
             // number, nothing is saved and the form stays open.
-            if (ClassUtil.IsNumber(txtNumberOfCopy.Text.Trim()))
+            if (FormStart.IsNumber(txtNumberOfCopy.Text.Trim()))
             {
                 printerInfo.CompanyName = txtCompanyName.Text.Trim();
                 printerInfo.CompanyAddress = txtAddress.Text.Trim();
@@ -482,7 +482,7 @@ namespace Print_Delivery_Order
             {
                 if (txtNumberOfCopy.Text.Length > 0)
                 {
-                    if (ClassUtil.IsNumber(txtNumberOfCopy.Text.Trim()))
+                    if (FormStart.IsNumber(txtNumberOfCopy.Text.Trim()))
                     {
                         // MaxLength on the count box is 1, so a valid count here is 1 to 9.
                         if (Convert.ToInt32(txtNumberOfCopy.Text.Trim()) > 0)

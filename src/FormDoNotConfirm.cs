@@ -55,7 +55,7 @@ namespace Print_Delivery_Order
       Close();
     }
 
-    string programLogFolder = @"c:\Almetra\Application\Print Delivery Order\Log";
+    string programLogFolder = Program.logDir;
 
     /// <summary>
     /// Rebuilds orderList from the log files of the current month and the two months before it.

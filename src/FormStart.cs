@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -30,8 +31,8 @@ namespace Print_Delivery_Order
         private static StreamReader LogReader = null;
 
         private System.Windows.Forms.Timer timer;
-        private string rootDirectory = @"c:\Almetra\Application\Print Delivery Order\";
-        private string logDirectory = @"c:\Almetra\Application\Print Delivery Order\Log\";
+        private string rootDirectory = Program.pdoDir;
+        private string logDirectory = Program.logDir;
         private string pdoConfigFile = "PdoConfig.json";
         private string applicationFile = "Almetra Print Delivery Order.exe";
         private static string customer = null;
@@ -685,7 +686,7 @@ namespace Print_Delivery_Order
                     }
                     else
                     {
-                        if (ClassUtil.IsNumber(line.Substring(0, 1)))
+                        if (IsNumber(line.Substring(0, 1)))
                         {
                             if (line.ToLower().Contains("(in "))
                             {
@@ -826,7 +827,7 @@ namespace Print_Delivery_Order
             }
         }
 
-        private static string HtmlToPlainText(string html)
+        internal static string HtmlToPlainText(string html)
         {
             const string tagWhiteSpace = @"(>|$)(\W|\n|\r)+<";//matches one or more (white space or line breaks) between '>' and '<'
             const string stripFormatting = @"<[^>]*(>|$)";//match any character between '<' and '>', even when end tag is missing
@@ -1098,8 +1099,8 @@ namespace Print_Delivery_Order
                 {
                     toolStriplbl.Text = "Downloading, plelase wait...";
                     statusStrip.Update();
-                    string strDownLoadUrl = "http://calrovan.example/Files/OPOS Util";
-                    string strDirName = @"c:\Almetra\OPOS Util";
+                    string strDownLoadUrl = ConfigurationManager.AppSettings["OposUtilUrl"] ?? "http://calrovan.example/Files/OPOS Util";
+                    string strDirName = Program.almetraDir + "OPOS Util";
                     string strFileName = manufacturer + ".zip";
                     FormDownload formDownload = new FormDownload(strDownLoadUrl, strDirName, strFileName);
                     formDownload.ShowDialog((IWin32Window)this);
@@ -1134,7 +1135,7 @@ namespace Print_Delivery_Order
                         }
                         else
                         {
-                            MessageBox.Show(@"OPOS installers are in c:\Almetra\OPOS Util.", "OPOS Util Installer");
+                            MessageBox.Show("OPOS installers are in " + Program.almetraDir + "OPOS Util.", "OPOS Util Installer");
                         }
                     }
                     else

@@ -1,0 +1,35 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Windows.Forms;
+
+namespace Print_Delivery_Order
+{
+    static class Program
+    {
+        /// <summary>
+        /// The Almetra folder: the AlmetraDir setting, or the Almetra folder at the drive root.
+        /// </summary>
+        public static string almetraDir = GetAlmetraDir();
+        public static string pdoDir = almetraDir + @"Application\Print Delivery Order\";
+        public static string logDir = pdoDir + @"Log\";
+
+        private static string GetAlmetraDir()
+        {
+            string dir = ConfigurationManager.AppSettings["AlmetraDir"];
+            if (string.IsNullOrEmpty(dir))
+            {
+                dir = Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory) + "Almetra";
+            }
+            return dir.TrimEnd('\\', '/') + @"\";
+        }
+
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FormStart());
+        }
+    }
+}

@@ -1,0 +1,9 @@
+-- Host database schema: the business table that FormConfig's lookup reads.
+CREATE DATABASE IF NOT EXISTS almetra;
+USE almetra;
+CREATE TABLE IF NOT EXISTS tblBUSINESS (
+    ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    BUSINESSNAME VARCHAR(100) NOT NULL,
+    STREET VARCHAR(100) NOT NULL,
+    EMAIL VARCHAR(100) NOT NULL
+);
