@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Newtonsoft.Json;
+
+namespace Print_Delivery_Order.Tests
+{
+    /// <summary>
+    /// A fresh program folder (the tests' AlmetraDir setting), a configuration, a threshold and a
+    /// set-up stand-in printer; then helpers to call the forms' own handlers.
+    /// </summary>
+    public static class TestSupport
+    {
+        public static string PrinterDir = "/tmp/pdo-tests/Printers/";
+        public const string PrinterName = "KitchenPrinter";
+        public const string MailUser = "orders@restaurant.test";
+        public const string MailPassword = "secret";
+
+        public static void ResetFolder(decimal threshold)
+        {
+            foreach (string dir in new[] { Program.almetraDir, PrinterDir })
+            {
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+            Directory.CreateDirectory(PrinterDir);
+            File.WriteAllText(PrinterDir + PrinterName, "");
+            Environment.SetEnvironmentVariable("POS_DEVICE_DIR", PrinterDir);
+            Assert(ClassUtil.InitializeProduct());
+            File.WriteAllText(Program.pdoDir + "Almetra Print Delivery Order.exe", "");
+            AppFile app = JsonConvert.DeserializeObject<AppFile>(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppFile.json")));
+            app.threshold = threshold.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
+            app.email = "owner@restaurant.test";
+            File.WriteAllText(Program.pdoDir + "AppFile.json", JsonConvert.SerializeObject(app));
+        }
+
+        public static ClassPrinterInfo WriteConfig(string copyType = "Both", int copies = 1, bool autoConfirm = false)
+        {
+            ClassPrinterInfo info = new ClassPrinterInfo()
+            {
+                CompanyName = "Golden Wok",
+                CompanyAddress = "5 Oak Ave",
+                PhoneNumber = "555-0100",
+                WebSite = "goldenwok.test",
+                EmailAddress = MailUser,
+                EmailPassword = MailPassword,
+                PopServer = "127.0.0.1",
+                PopPort = 1110,
+                UseSSL = false,
+                EmailTestPassed = true,
+                PrinterTestPassed = true,
+                AutoConfirm = autoConfirm,
+                Footer = "Thank you!",
+                PrinterList = new List<Printer>() { new Printer() { PrinterName = PrinterName, CopyType = copyType, NumberOfCopy = copies, TestPassed = true } }
+            };
+            File.WriteAllText(Program.pdoDir + "PdoConfig.json", JsonConvert.SerializeObject(info));
+            ClassUtil.SetPrinterInfoForUtil();
+            return info;
+        }
+
+        public static string Printed()
+        {
+            return File.ReadAllText(PrinterDir + PrinterName);
+        }
+
+        private static void Assert(bool condition)
+        {
+            if (!condition) throw new InvalidOperationException("Test setup failed.");
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            try
+            {
+                return m.Invoke(target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static void Click(object form, string handler)
+        {
+            Call(form, handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs the action on this thread while every message box it opens is answered with its
+        /// default button (OK); returns the texts the boxes showed.
+        /// </summary>
+        public static List<string> AnswerDialogs(Action action)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer() { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    texts.Add(text == null ? box.Text : (string)text.GetValue(box));
+                    box.DialogResult = DialogResult.OK;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return texts;
+        }
+    }
+}
