@@ -12,15 +12,14 @@ namespace Print_Delivery_Order.Tests
         {
             TestSupport.ResetFolder(1000);
             TestSupport.WriteConfig();
-            using (FormStart form = new FormStart())
+            TestSupport.WithFormStart(form =>
             {
-                TestSupport.Call(form, "FormStart_Load", form, EventArgs.Empty);
                 Assert.Equal("Stop Printing", TestSupport.Get<Button>(form, "btnStopPrinting").Text);
                 Assert.True(TestSupport.Get<Timer>(form, "timer").Enabled);
                 Assert.Equal("Threshold 1000.00", TestSupport.Get<ToolStripStatusLabel>(form, "thresholdLabel").Text);
                 TestSupport.Click(form, "btnStopPrinting_Click");
                 Assert.Equal("Start Printing", TestSupport.Get<Button>(form, "btnStopPrinting").Text);
-            }
+            });
         }
     }
 }

@@ -60,6 +60,26 @@ namespace Print_Delivery_Order.Tests
             return info;
         }
 
+        /// <summary>
+        /// Loads FormStart as the program does, runs the test on it, then disposes it; its tray
+        /// icon is kept from being finalized again when the test domain unloads.
+        /// </summary>
+        public static void WithFormStart(Action<FormStart> test)
+        {
+            FormStart form = new FormStart();
+            try
+            {
+                Call(form, "FormStart_Load", form, EventArgs.Empty);
+                test(form);
+            }
+            finally
+            {
+                NotifyIcon icon = Get<NotifyIcon>(form, "notifyIcon1");
+                form.Dispose();
+                GC.SuppressFinalize(icon);
+            }
+        }
+
         public static string Printed()
         {
             return File.ReadAllText(PrinterDir + PrinterName);
