@@ -7,6 +7,8 @@ cd "$(dirname "$0")"
 ALMETRA_DIR="${ALMETRA_DIR:-/Almetra}"
 PDO_DIR="$ALMETRA_DIR/Application/Print Delivery Order"
 export POS_DEVICE_DIR="${POS_DEVICE_DIR:-$ALMETRA_DIR/Printers}"
+# the printer makers' utilities are installed into the ProgramFiles folder, as on Windows
+export ProgramFiles="${ProgramFiles:-$ALMETRA_DIR/Program Files}"
 OPOS_UTIL_URL="${OPOS_UTIL_URL:-http://127.0.0.1:8711/Files/OPOS Util}"
 
 dotnet build src/Print_Delivery_Order.csproj -c Release -v q -nologo

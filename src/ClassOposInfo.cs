@@ -105,11 +105,11 @@ namespace Print_Delivery_Order
             {
                 // Checked before the x86 folder, so a utility present in both locations is
                 // reported only once.
-                if (File.Exists(Path.Combine("C:\\Program Files", installedAppFile)))
+                if (File.Exists(Path.Combine(Program.programFilesDir, installedAppFile)))
                 {
                     file = true;
                 }
-                else if (File.Exists(Path.Combine("C:\\Program Files (x86)", installedAppFile)))
+                else if (File.Exists(Path.Combine(Program.programFilesX86Dir, installedAppFile)))
                 {
                     file = true;
                 }

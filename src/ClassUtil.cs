@@ -531,13 +531,13 @@ namespace Print_Delivery_Order
                 {
                     file = utilPath;
                 }
-                else if (File.Exists(Path.Combine("C:\\Program Files", utilPath)))
+                else if (File.Exists(Path.Combine(Program.programFilesDir, utilPath)))
                 {
-                    file = Path.Combine("C:\\Program Files", utilPath);
+                    file = Path.Combine(Program.programFilesDir, utilPath);
                 }
                 else
                 {
-                    file = Path.Combine("C:\\Program Files (x86)", utilPath);
+                    file = Path.Combine(Program.programFilesX86Dir, utilPath);
                 }
 
                 using (Process p = new Process())

@@ -13,6 +13,12 @@ namespace Print_Delivery_Order
         public static string almetraDir = GetAlmetraDir();
         public static string pdoDir = almetraDir + @"Application\Print Delivery Order\";
         public static string logDir = pdoDir + @"Log\";
+        /// <summary>
+        /// Where the printer makers' utilities are installed: the ProgramFiles environment
+        /// variables as Windows sets them.
+        /// </summary>
+        public static string programFilesDir = Environment.GetEnvironmentVariable("ProgramFiles") ?? @"C:\Program Files";
+        public static string programFilesX86Dir = Environment.GetEnvironmentVariable("ProgramFiles(x86)") ?? @"C:\Program Files (x86)";
 
         private static string GetAlmetraDir()
         {
