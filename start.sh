@@ -19,6 +19,9 @@ for f in src/bin/Release/net48/*; do
   cp -r "$f" "$PDO_DIR/"
 done
 cp stubs/programs/Updater.exe stubs/programs/DeviceList.exe "$PDO_DIR/"
+# Mono names another process after its runtime binary: a copy of the runtime named as the program
+# lets FormStart.IsRunning find an instance that is already running.
+[ -e "$PDO_DIR/Almetra Print Delivery Order" ] || cp "$(readlink -f "$(command -v mono)")" "$PDO_DIR/Almetra Print Delivery Order"
 sed -i -e "s|key=\"AlmetraDir\" value=\"[^\"]*\"|key=\"AlmetraDir\" value=\"$ALMETRA_DIR/\"|" \
        -e "s|key=\"OposUtilUrl\" value=\"[^\"]*\"|key=\"OposUtilUrl\" value=\"$OPOS_UTIL_URL\"|" \
        "$PDO_DIR/Almetra Print Delivery Order.exe.config"
@@ -31,4 +34,4 @@ if [ -z "$DISPLAY" ]; then
   trayer --edge top --align right --widthtype request >/dev/null 2>&1 &
 fi
 cd "$PDO_DIR"
-exec mono "Almetra Print Delivery Order.exe"
+exec "./Almetra Print Delivery Order" "Almetra Print Delivery Order.exe"

@@ -2,6 +2,7 @@
 // is a skeleton and no served package runs on Mono. It holds only the members FormReport calls and
 // paints the title, the legend, stacked columns, lines and a pie with its labels.
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -89,7 +90,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Collection<DataPoint> Points { get; } = new Collection<DataPoint>();
     }
 
-    public class TitleCollection : Collection<Title>
+    public class TitleCollection : ObservableCollection<Title>
     {
         public Title Add(string text)
         {
@@ -107,11 +108,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             DoubleBuffered = true;
             BackColor = Color.White;
+            NotifyCollectionChangedEventHandler repaint = (s, e) => Invalidate();
+            ChartAreas.CollectionChanged += repaint;
+            Legends.CollectionChanged += repaint;
+            Series.CollectionChanged += repaint;
+            Titles.CollectionChanged += repaint;
         }
 
-        public Collection<ChartArea> ChartAreas { get; } = new Collection<ChartArea>();
-        public Collection<Legend> Legends { get; } = new Collection<Legend>();
-        public Collection<Series> Series { get; } = new Collection<Series>();
+        public ObservableCollection<ChartArea> ChartAreas { get; } = new ObservableCollection<ChartArea>();
+        public ObservableCollection<Legend> Legends { get; } = new ObservableCollection<Legend>();
+        public ObservableCollection<Series> Series { get; } = new ObservableCollection<Series>();
         public TitleCollection Titles { get; } = new TitleCollection();
 
         public void BeginInit() { }
