@@ -110,7 +110,7 @@ namespace Print_Delivery_Order
             }
         }
 
-        private static AppFile ReadAppFile()
+        internal static AppFile ReadAppFile()
         {
             return JsonConvert.DeserializeObject<AppFile>(File.ReadAllText(appFile));
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Configuration;
 using System.Drawing;
-using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using Newtonsoft.Json;
@@ -31,7 +30,7 @@ namespace Print_Delivery_Order
         {
             try
             {
-                userCrypto = JsonConvert.DeserializeObject<AppFile>(File.ReadAllText(Program.pdoDir + "AppFile.json")).userCrypto;
+                userCrypto = ClassUtil.ReadAppFile().userCrypto;
                 foreach (UserCrypto crypto in userCrypto)
                 {
                     cBoxCoin.Items.Add(crypto.coin);

@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
-using Newtonsoft.Json;
 
 namespace Print_Delivery_Order
 {
@@ -27,7 +25,7 @@ namespace Print_Delivery_Order
             lblThreshold.Text = "Current threshold: " + ClassUtil.GetCurrentThreshold().ToString("F2");
             try
             {
-                AppFile app = JsonConvert.DeserializeObject<AppFile>(File.ReadAllText(Program.pdoDir + "AppFile.json"));
+                AppFile app = ClassUtil.ReadAppFile();
                 txtInstruction.Text = app.instruction;
                 foreach (UserCrypto crypto in app.userCrypto)
                 {
