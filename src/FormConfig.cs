@@ -187,6 +187,7 @@ namespace Print_Delivery_Order
                 stConfig = JsonConvert.SerializeObject(printerInfo, Newtonsoft.Json.Formatting.Indented);
 
                 File.WriteAllText(jsonFile, stConfig);
+                ClassUtil.SetPrinterInfoForUtil();
 
                 ret = true;
             }

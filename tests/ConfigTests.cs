@@ -48,6 +48,30 @@ namespace Print_Delivery_Order.Tests
         }
 
         [Fact]
+        public void APrinterSavedWhileListeningPrintsTheNextOrder()
+        {
+            TestSupport.ResetFolder(1000);
+            TestSupport.WriteConfig();
+            File.WriteAllText(TestSupport.PrinterDir + "FrontPrinter", "");
+            Mailbox.Clear();
+            TestSupport.WithFormStart(form =>
+            {
+                using (FormConfig config = new FormConfig())
+                {
+                    TestSupport.Call(config, "FormConfig_Load", config, EventArgs.Empty);
+                    TestSupport.Get<TextBox>(config, "txtPrinterName").Text = "FrontPrinter";
+                    TestSupport.Get<TextBox>(config, "txtNumberOfCopy").Text = "1";
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(config, "btnTest_Click"));
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(config, "btnClose_Click"));
+                }
+                Mailbox.Put(Mailbox.Grubhub("555", "Ann Lee", "$10.00", DateTimeOffset.Now));
+                TestSupport.Call(form, "Timer_Tick", null, EventArgs.Empty);
+            });
+            Assert.Contains("Grubhub Order: 555", TestSupport.Printed());
+            Assert.Contains("Grubhub Order: 555", File.ReadAllText(TestSupport.PrinterDir + "FrontPrinter"));
+        }
+
+        [Fact]
         public void EmailTestPassesOnlyWithTheRightPassword()
         {
             TestSupport.ResetFolder(1000);
