@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Configuration;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using Newtonsoft.Json;
@@ -12,6 +14,7 @@ namespace Print_Delivery_Order
     public class FormAdjustThreshold : Form
     {
         private List<UserCrypto> userCrypto = new List<UserCrypto>();
+        private string creditedFile = Program.logDir + "CreditedList.dat";
 
         private IContainer components = null;
         private Label lblCoin;
@@ -65,6 +68,19 @@ namespace Print_Delivery_Order
             return ret;
         }
 
+        /// <summary>
+        /// True when CreditedList.dat holds the transaction, one "coin @ transaction" line each.
+        /// </summary>
+        private bool IsCreditedTransaction(string coin, string transaction)
+        {
+            bool ret = false;
+            if (File.Exists(creditedFile))
+            {
+                ret = File.ReadAllLines(creditedFile).Contains(coin + " @ " + transaction);
+            }
+            return ret;
+        }
+
         private void btnCheck_Click(object sender, EventArgs e)
         {
             string transaction = txtTransaction.Text.Trim();
@@ -74,23 +90,31 @@ namespace Print_Delivery_Order
                 UserCrypto crypto = userCrypto[cBoxCoin.SelectedIndex];
                 try
                 {
-                    decimal amount = GetPaidAmount(crypto, transaction);
-                    if (amount > 0)
+                    if (IsCreditedTransaction(crypto.coin, transaction))
                     {
-                        decimal? newThreshold = ClassUtil.ChangeThreshold("Purchase", crypto.coin, crypto.address, amount);
-                        if (newThreshold != null)
-                        {
-                            txtTransaction.Clear();
-                            MessageBox.Show("Threshold is added by " + amount.ToString("F2") + ". New threshold is " + newThreshold.Value.ToString("F2") + ".", "Print Delivery Order");
-                        }
-                        else
-                        {
-                            MessageBox.Show("Failed to update threshold.", "Print Delivery Order");
-                        }
+                        MessageBox.Show("Transaction is already added. Threshold is not changed.", "Print Delivery Order");
                     }
                     else
                     {
-                        MessageBox.Show("Transaction is not paid. Threshold is not changed.", "Print Delivery Order");
+                        decimal amount = GetPaidAmount(crypto, transaction);
+                        if (amount > 0)
+                        {
+                            decimal? newThreshold = ClassUtil.ChangeThreshold("Purchase", crypto.coin, crypto.address, amount);
+                            if (newThreshold != null)
+                            {
+                                File.AppendAllText(creditedFile, crypto.coin + " @ " + transaction + Environment.NewLine);
+                                txtTransaction.Clear();
+                                MessageBox.Show("Threshold is added by " + amount.ToString("F2") + ". New threshold is " + newThreshold.Value.ToString("F2") + ".", "Print Delivery Order");
+                            }
+                            else
+                            {
+                                MessageBox.Show("Failed to update threshold.", "Print Delivery Order");
+                            }
+                        }
+                        else
+                        {
+                            MessageBox.Show("Transaction is not paid. Threshold is not changed.", "Print Delivery Order");
+                        }
                     }
                 }
                 catch (Exception ex)

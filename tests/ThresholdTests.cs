@@ -62,7 +62,7 @@ namespace Print_Delivery_Order.Tests
                 transaction.Text = "tx-1";
                 Assert.Equal("Threshold is added by 250.00. New threshold is 250.00.", check());
                 transaction.Text = "tx-1";
-                Assert.Equal("Transaction is not paid. Threshold is not changed.", check());
+                Assert.Equal("Transaction is already added. Threshold is not changed.", check());
                 Assert.Equal(250m, ClassUtil.GetCurrentThreshold());
             }
         }

@@ -1,7 +1,8 @@
 // Billing stand-in for the payment service that Adjust Threshold asks about a transaction. It
 // answers every question with no payment (an empty list). Only a caller in the same process, a
-// test, can record a payment with RecordPayment; it is then reported once, in the shape of
-// SearchResultETH, and forgotten. Run as a program it only ever answers unpaid.
+// test, can record a payment with RecordPayment; it is then reported as paid, in the shape of
+// SearchResultETH, on every question, as the service would. Run as a program it only ever answers
+// unpaid.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -53,7 +54,6 @@ namespace PaymentService
                     if (payments.ContainsKey(key))
                     {
                         results.Add(payments[key]);
-                        payments.Remove(key);
                     }
                 }
 
