@@ -20,18 +20,12 @@ namespace Print_Delivery_Order
         {
             InitializeComponent();
             Assembly assembly = Assembly.GetExecutingAssembly();
-            this.Text = "About " + GetAttribute<AssemblyProductAttribute>(assembly, a => a.Product);
-            this.labelProductName.Text = GetAttribute<AssemblyProductAttribute>(assembly, a => a.Product);
+            this.Text = "About " + ((AssemblyProductAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyProductAttribute))).Product;
+            this.labelProductName.Text = ((AssemblyProductAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyProductAttribute))).Product;
             this.labelVersion.Text = "Version " + assembly.GetName().Version.ToString();
-            this.labelCopyright.Text = GetAttribute<AssemblyCopyrightAttribute>(assembly, a => a.Copyright);
-            this.labelCompanyName.Text = GetAttribute<AssemblyCompanyAttribute>(assembly, a => a.Company);
-            this.textBoxDescription.Text = GetAttribute<AssemblyDescriptionAttribute>(assembly, a => a.Description);
-        }
-
-        private static string GetAttribute<T>(Assembly assembly, Func<T, string> value) where T : Attribute
-        {
-            T attribute = (T)Attribute.GetCustomAttribute(assembly, typeof(T));
-            return attribute == null ? "" : value(attribute);
+            this.labelCopyright.Text = ((AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyCopyrightAttribute))).Copyright;
+            this.labelCompanyName.Text = ((AssemblyCompanyAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyCompanyAttribute))).Company;
+            this.textBoxDescription.Text = ((AssemblyDescriptionAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyDescriptionAttribute))).Description;
         }
 
         private void okButton_Click(object sender, EventArgs e)

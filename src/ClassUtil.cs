@@ -26,8 +26,6 @@ namespace Print_Delivery_Order
     public static class ClassUtil
     {
         private const string ESC = "\x1B";
-        private static readonly object logLock = new object();
-        private static readonly object appFileLock = new object();
         private static ClassPrinterInfo printerInfo = new ClassPrinterInfo();
         private static string appFile = Program.pdoDir + "AppFile.json";
         private static string orderDirectory = Program.pdoDir + @"Orders\";
@@ -64,7 +62,7 @@ namespace Print_Delivery_Order
             }
             catch (Exception ex)
             {
-                Console.Error.WriteLine("Error on InitializeProduct() - " + ex.Message);
+                WriteLogFile("Error on InitializeProduct() - " + ex.Message);
             }
             return ret;
         }
@@ -81,11 +79,8 @@ namespace Print_Delivery_Order
         {
             try
             {
-                lock (logLock)
-                {
-                    File.AppendAllText(Program.logDir + "Print Delivery Order " + DateTime.Now.ToString("yyyyMMdd") + ".log",
-                        DateTime.Now.ToString("G") + " [" + action + "] " + message + Environment.NewLine);
-                }
+                File.AppendAllText(Program.logDir + "Print Delivery Order " + DateTime.Now.ToString("yyyyMMdd") + ".log",
+                    DateTime.Now.ToString("G") + " [" + action + "] " + message + Environment.NewLine);
             }
             catch (Exception ex)
             {
@@ -112,7 +107,8 @@ namespace Print_Delivery_Order
 
         internal static AppFile ReadAppFile()
         {
-            return JsonConvert.DeserializeObject<AppFile>(File.ReadAllText(appFile));
+            AppFile ret = JsonConvert.DeserializeObject<AppFile>(File.ReadAllText(appFile));
+            return ret;
         }
 
         private static void WriteAppFile(AppFile app)
@@ -125,10 +121,7 @@ namespace Print_Delivery_Order
             decimal ret = 0;
             try
             {
-                lock (appFileLock)
-                {
-                    ret = Convert.ToDecimal(ReadAppFile().threshold, CultureInfo.InvariantCulture);
-                }
+                ret = Convert.ToDecimal(ReadAppFile().threshold, CultureInfo.InvariantCulture);
             }
             catch (Exception ex)
             {
@@ -139,21 +132,18 @@ namespace Print_Delivery_Order
 
         /// <summary>
         /// Adds amount to the threshold (a negative amount lowers it), stores it and logs a
-        /// Threshold record; returns the new threshold, or null when it could not be stored.
+        /// Threshold record; true when the new threshold is stored.
         /// </summary>
-        internal static decimal? ChangeThreshold(string action, string coin, string address, decimal amount)
+        internal static bool ChangeThreshold(string action, string coin, string address, decimal amount)
         {
-            decimal? ret = null;
+            bool ret = false;
             try
             {
-                lock (appFileLock)
-                {
-                    AppFile app = ReadAppFile();
-                    decimal newThreshold = Convert.ToDecimal(app.threshold, CultureInfo.InvariantCulture) + amount;
-                    app.threshold = newThreshold.ToString("F2", CultureInfo.InvariantCulture);
-                    WriteAppFile(app);
-                    ret = newThreshold;
-                }
+                AppFile app = ReadAppFile();
+                decimal newThreshold = Convert.ToDecimal(app.threshold, CultureInfo.InvariantCulture) + amount;
+                app.threshold = newThreshold.ToString("F2", CultureInfo.InvariantCulture);
+                WriteAppFile(app);
+                ret = true;
 
                 Threshold record = new Threshold()
                 {
@@ -163,7 +153,7 @@ namespace Print_Delivery_Order
                     coin = coin,
                     address = address,
                     amount = Math.Abs(amount),
-                    newThreshold = ret.Value
+                    newThreshold = newThreshold
                 };
                 WriteLogFile(LogAction.Threshold, JsonConvert.SerializeObject(record));
             }
@@ -179,7 +169,9 @@ namespace Print_Delivery_Order
         /// </summary>
         public static bool ReduceAmount(decimal amount)
         {
-            return ChangeThreshold("Reduce", null, null, -amount) != null;
+            bool ret = false;
+            ret = ChangeThreshold("Reduce", null, null, -amount);
+            return ret;
         }
 
         public static string GetUserEmail()
@@ -187,10 +179,7 @@ namespace Print_Delivery_Order
             string ret = null;
             try
             {
-                lock (appFileLock)
-                {
-                    ret = ReadAppFile().email;
-                }
+                ret = ReadAppFile().email;
             }
             catch (Exception ex)
             {
@@ -203,12 +192,9 @@ namespace Print_Delivery_Order
         {
             try
             {
-                lock (appFileLock)
-                {
-                    AppFile app = ReadAppFile();
-                    app.email = email;
-                    WriteAppFile(app);
-                }
+                AppFile app = ReadAppFile();
+                app.email = email;
+                WriteAppFile(app);
             }
             catch (Exception ex)
             {
@@ -304,8 +290,21 @@ namespace Print_Delivery_Order
                 foreach (Printer printer in printerInfo.PrinterList)
                 {
                     List<string> copies = new List<string>();
-                    int kitchenCopies = printer.CopyType == "Customer" ? 0 : printer.NumberOfCopy;
-                    int customerCopies = printer.CopyType == "Customer" ? printer.NumberOfCopy : (printer.CopyType == "Kitchen" ? 0 : 1);
+                    int kitchenCopies = 0;
+                    int customerCopies = 0;
+                    if (printer.CopyType == "Customer")
+                    {
+                        customerCopies = printer.NumberOfCopy;
+                    }
+                    else if (printer.CopyType == "Kitchen")
+                    {
+                        kitchenCopies = printer.NumberOfCopy;
+                    }
+                    else
+                    {
+                        kitchenCopies = printer.NumberOfCopy;
+                        customerCopies = 1;
+                    }
 
                     for (int i = 0; i < kitchenCopies; i++)
                     {
@@ -417,7 +416,9 @@ namespace Print_Delivery_Order
 
         public static bool PrintTestString(string printerName)
         {
-            return PrintToPrinter(printerName, new List<string>() { ESC + "|cA" + ESC + "|bCPrint Delivery Order test\n" + ESC + "|cA" + printerName + "\n" + DateTime.Now.ToString("G") + "\n\n\n" });
+            bool ret = false;
+            ret = PrintToPrinter(printerName, new List<string>() { ESC + "|cA" + ESC + "|bCPrint Delivery Order test\n" + ESC + "|cA" + printerName + "\n" + DateTime.Now.ToString("G") + "\n\n\n" });
+            return ret;
         }
 
         /// <summary>
@@ -427,12 +428,7 @@ namespace Print_Delivery_Order
         {
             try
             {
-                string name = order.DeliveryCompany + " " + order.OrderId;
-                foreach (char c in Path.GetInvalidFileNameChars())
-                {
-                    name = name.Replace(c, '_');
-                }
-                File.WriteAllText(orderDirectory + name + ".json", JsonConvert.SerializeObject(order, Formatting.Indented));
+                File.WriteAllText(orderDirectory + order.DeliveryCompany + " " + order.OrderId + ".json", JsonConvert.SerializeObject(order, Formatting.Indented));
             }
             catch (Exception ex)
             {
@@ -497,12 +493,22 @@ namespace Print_Delivery_Order
         /// </summary>
         public static bool IsNumberChar(char c)
         {
-            return char.IsDigit(c) || c == '$' || c == '.' || c == ',';
+            bool ret = false;
+            if (char.IsDigit(c) || c == '$' || c == '.' || c == ',')
+            {
+                ret = true;
+            }
+            return ret;
         }
 
         public static bool IsAlpha(string target)
         {
-            return Regex.IsMatch(target, @"^[a-zA-Z]+$");
+            bool ret = false;
+            if (Regex.IsMatch(target, @"^[a-zA-Z]+$"))
+            {
+                ret = true;
+            }
+            return ret;
         }
 
         /// <summary>
@@ -510,7 +516,9 @@ namespace Print_Delivery_Order
         /// </summary>
         public static string GetNewBusinessId()
         {
-            return DBClass.GetDataValueHost("SELECT COALESCE(MAX(ID), 0) + 1 FROM tblBUSINESS");
+            string ret = null;
+            ret = DBClass.GetDataValueHost("SELECT COALESCE(MAX(ID), 0) + 1 FROM tblBUSINESS");
+            return ret;
         }
 
         /// <summary>
@@ -581,7 +589,16 @@ namespace Print_Delivery_Order
                 foreach (ClassOposInfo.FoundUtil util in new ClassOposInfo().GetFoundUtilList())
                 {
                     bool isTsp100Tool = util.UtilName.StartsWith("TSP100LAN");
-                    if (tsp100Lan ? isTsp100Tool : (!isTsp100Tool && util.UtilName.StartsWith(maker.Split(' ')[0])))
+                    bool found = false;
+                    if (tsp100Lan)
+                    {
+                        found = isTsp100Tool;
+                    }
+                    else
+                    {
+                        found = !isTsp100Tool && util.UtilName.StartsWith(maker.Split(' ')[0]);
+                    }
+                    if (found)
                     {
                         ret = util.FullPath;
                         break;

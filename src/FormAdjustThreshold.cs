@@ -99,12 +99,11 @@ namespace Print_Delivery_Order
                         decimal amount = GetPaidAmount(crypto, transaction);
                         if (amount > 0)
                         {
-                            decimal? newThreshold = ClassUtil.ChangeThreshold("Purchase", crypto.coin, crypto.address, amount);
-                            if (newThreshold != null)
+                            if (ClassUtil.ChangeThreshold("Purchase", crypto.coin, crypto.address, amount))
                             {
                                 File.AppendAllText(creditedFile, crypto.coin + " @ " + transaction + Environment.NewLine);
                                 txtTransaction.Clear();
-                                MessageBox.Show("Threshold is added by " + amount.ToString("F2") + ". New threshold is " + newThreshold.Value.ToString("F2") + ".", "Print Delivery Order");
+                                MessageBox.Show("Threshold is added by " + amount.ToString("F2") + ". New threshold is " + ClassUtil.GetCurrentThreshold().ToString("F2") + ".", "Print Delivery Order");
                             }
                             else
                             {

@@ -22,12 +22,13 @@ namespace Print_Delivery_Order
 
         private static string GetAlmetraDir()
         {
-            string dir = ConfigurationManager.AppSettings["AlmetraDir"];
-            if (string.IsNullOrEmpty(dir))
+            string ret = ConfigurationManager.AppSettings["AlmetraDir"];
+            if (string.IsNullOrEmpty(ret))
             {
-                dir = Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory) + "Almetra";
+                ret = Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory) + "Almetra";
             }
-            return dir.TrimEnd('\\', '/') + @"\";
+            ret = ret.TrimEnd('\\', '/') + @"\";
+            return ret;
         }
 
         [STAThread]
