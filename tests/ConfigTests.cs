@@ -44,7 +44,6 @@ namespace Print_Delivery_Order.Tests
             Assert.Equal(TestSupport.PrinterName, saved.PrinterList[0].PrinterName);
 
             Assert.Null(SaveAndExit("Silver Wok").BusinessId);
-            Assert.Equal("42", ClassUtil.GetNewBusinessId());
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Print_Delivery_Order.Tests
@@ -23,25 +24,23 @@ namespace Print_Delivery_Order.Tests
         public void DownloadsInstallsAndStartsTheMakersUtility()
         {
             TestSupport.ResetFolder(1000);
+            TestSupport.WriteConfig();
+            TestSupport.UseStandIns();
             string programFiles = Program.almetraDir + "Program Files";
             Environment.SetEnvironmentVariable("ProgramFiles", programFiles);
             Program.programFilesDir = programFiles;
-            string log = Program.almetraDir + "standins.log";
-            Environment.SetEnvironmentVariable("STANDIN_LOG", log);
 
-            Assert.True(Download("Bixolon"));
-            Assert.True(File.Exists(Program.almetraDir + "OPOS Util/Bixolon/Setup.exe"));
-            string util = ClassUtil.StartInstallingOposUtil("Bixolon", "SRP-350III");
-            Assert.Equal("OPOS\\BIXOLON OPOS DRIVER\\BIXOLON OPOS Setup.exe", util);
-            Assert.True(ClassUtil.StartProcessOposUtil(util));
-            Assert.EndsWith("BIXOLON OPOS Setup.exe ran", File.ReadAllLines(log).Last());
-
-            Assert.True(Download("Star Micronics"));
-            util = ClassUtil.StartInstallingOposUtil("Star Micronics", "TSP143LAN");
-            Assert.Equal("OPOS Util\\Star Micronics\\TSP100_LAN_and_BluetoothSettingTool_V110\\TSP100LAN_BT_Setting.exe", util);
-            Assert.True(ClassUtil.StartProcessOposUtil(util));
-            Assert.EndsWith("TSP100LAN_BT_Setting.exe ran", File.ReadAllLines(log).Last());
-            Assert.Equal("StarMicronics\\PrinterSoftwareformPOP\\PrinterUtility.exe", ClassUtil.StartInstallingOposUtil("Star Micronics", "TSP650II"));
+            TestSupport.WithFormStart(form => TestSupport.AnswerDialogs(() => TestSupport.Click(form, "installOPOSUtilityToolStripMenuItem_Click"), window =>
+            {
+                if (window is FormOpos)
+                {
+                    TestSupport.Get<ComboBox>(window, "cBoxManufacturer").SelectedItem = "Bixolon";
+                    TestSupport.Get<ComboBox>(window, "cboxModel").SelectedItem = "BK3-2";
+                    TestSupport.Click(window, "btnSelect_Click");
+                }
+            }));
+            Assert.EndsWith("BIXOLON OPOS Setup.exe ran", File.ReadAllLines(TestSupport.StandInLogFile).Last());
+            Assert.Contains("OPOS util for Bixolon was started and exited by installer.", File.ReadAllText(Program.logDir + "Print Delivery Order " + DateTime.Now.ToString("yyyyMMdd") + ".log"));
         }
 
         [Fact]

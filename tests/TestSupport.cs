@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 
@@ -18,6 +19,7 @@ namespace Print_Delivery_Order.Tests
         public const string PrinterName = "KitchenPrinter";
         public const string MailUser = "orders@restaurant.test";
         public const string MailPassword = "secret";
+        public const string StandInLogFile = "/tmp/pdo-tests/Almetra/standins.log";
 
         public static void ResetFolder(decimal threshold)
         {
@@ -80,6 +82,33 @@ namespace Print_Delivery_Order.Tests
             }
         }
 
+        /// <summary>
+        /// Puts the stand-ins of the vendor's programs into the program folder and the browser
+        /// stand-ins on PATH, all logging to StandInLogFile in the Almetra folder.
+        /// </summary>
+        public static void UseStandIns()
+        {
+            string programs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/programs/"));
+            File.Copy(programs + "Updater.exe", Program.pdoDir + "Updater.exe");
+            File.Copy(programs + "DeviceList.exe", Program.pdoDir + "DeviceList.exe");
+            Environment.SetEnvironmentVariable("PATH", programs + "browser:" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("STANDIN_LOG", StandInLogFile);
+        }
+
+        /// <summary>
+        /// The stand-ins' log once it holds the given number of lines, or after five seconds.
+        /// </summary>
+        public static string StandInLog(int lines)
+        {
+            string log = "";
+            for (int i = 0; i < 50 && log.Split('\n').Length <= lines; i++)
+            {
+                Thread.Sleep(100);
+                log = File.Exists(StandInLogFile) ? File.ReadAllText(StandInLogFile) : "";
+            }
+            return log;
+        }
+
         public static string Printed()
         {
             return File.ReadAllText(PrinterDir + PrinterName);
@@ -115,20 +144,30 @@ namespace Print_Delivery_Order.Tests
 
         /// <summary>
         /// Runs the action on this thread while every message box it opens is answered with its
-        /// default button (OK); returns the texts the boxes showed.
+        /// default button (OK) and every other dialog, once shown, is handed to window; returns the
+        /// texts the boxes showed.
         /// </summary>
-        public static List<string> AnswerDialogs(Action action)
+        public static List<string> AnswerDialogs(Action action, Action<Form> window = null)
         {
             List<string> texts = new List<string>();
-            Timer timer = new Timer() { Interval = 100 };
+            List<Form> handed = new List<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    texts.Add(text == null ? box.Text : (string)text.GetValue(box));
-                    box.DialogResult = DialogResult.OK;
-                    box.Close();
+                    if (box.GetType().Name == "MessageBoxForm")
+                    {
+                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        texts.Add(text == null ? box.Text : (string)text.GetValue(box));
+                        box.DialogResult = DialogResult.OK;
+                        box.Close();
+                    }
+                    else if (window != null && box.Modal && box.Visible && !handed.Contains(box))
+                    {
+                        handed.Add(box);
+                        box.BeginInvoke(window, box);
+                    }
                 }
             };
             timer.Start();

@@ -42,6 +42,25 @@ namespace Print_Delivery_Order.Tests
         }
 
         [Fact]
+        public void ThresholdWindowShowsTheThresholdAndTheCoins()
+        {
+            TestSupport.ResetFolder(123.45m);
+            TestSupport.WriteConfig();
+            string shown = null;
+            TestSupport.WithFormStart(form => TestSupport.AnswerDialogs(() => TestSupport.Click(form, "thresholdToolStripMenuItem_Click"), window =>
+            {
+                shown = TestSupport.Get<Label>(window, "lblThreshold").Text;
+                foreach (ListViewItem item in TestSupport.Get<ListView>(window, "listViewCoins").Items)
+                {
+                    shown += "\n" + item.Text + " " + item.SubItems[1].Text;
+                }
+                window.Close();
+            }));
+            Assert.StartsWith("Current threshold: 123.45\n", shown);
+            Assert.Contains("(LTC) ltc1q-calrovan-example-address", shown);
+        }
+
+        [Fact]
         public void AdjustThresholdCreditsARecordedPaymentOnce()
         {
             TestSupport.ResetFolder(0);
