@@ -17,6 +17,7 @@ namespace Print_Delivery_Order
         private string tempPath = Program.almetraDir + "tmp";
         WebClient client = null;
         bool successful = false;
+        Exception extractError = null;
 
         public FormDownload(string _sourcePath, string _destPath, string _fileName)
         {
@@ -72,6 +73,11 @@ namespace Print_Delivery_Order
 
             try
             {
+                if (e.Error != null)
+                {
+                    throw e.Error;
+                }
+
                 if (fileName.EndsWith("zip") == true)
                 {
                     if (File.Exists(tempPath + "\\" + fileName))
@@ -142,10 +148,8 @@ namespace Print_Delivery_Order
             }
             catch (Exception e)
             {
-                this.txtDetail.Text = e.Message;
-                this.txtDetail.Update();
-
-                ClassUtil.WriteLogFile(this.txtDetail.Text);
+                // Shown by ExtractFile on the window's own thread.
+                extractError = e;
             }
         }
         private void ExtractFile()//Start zip file extraction in background and update progress bar.
@@ -178,6 +182,12 @@ namespace Print_Delivery_Order
                     }
 
                     i++;                    
+                }
+
+                thread.Join();
+                if (extractError != null)
+                {
+                    throw extractError;
                 }
 
                 this.txtDetail.Text = "Completed extraction.";

@@ -1,6 +1,11 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,9 +16,9 @@ namespace Print_Delivery_Order.Tests
     {
         private const string Url = "http://127.0.0.1:8711/Files/OPOS Util";
 
-        private static bool Download(string maker)
+        private static bool Download(string maker, string url = Url)
         {
-            using (FormDownload form = new FormDownload(Url, Program.almetraDir + "OPOS Util", maker + ".zip"))
+            using (FormDownload form = new FormDownload(url, Program.almetraDir + "OPOS Util", maker))
             {
                 TestSupport.AnswerDialogs(() => form.ShowDialog());
                 return form.IsSuccessful();
@@ -44,10 +49,36 @@ namespace Print_Delivery_Order.Tests
         }
 
         [Fact]
-        public void MakerTheServerLacksIsNotDownloaded()
+        public void AMissingInterruptedOrUnextractableDownloadFails()
         {
             TestSupport.ResetFolder(1000);
-            Assert.False(Download("Nobody"));
+            Assert.False(Download("Nobody.zip"));
+
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            new Thread(() =>
+            {
+                using (TcpClient client = server.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    stream.Read(new byte[4096], 0, 4096);
+                    byte[] part = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\n\r\n186a0\r\nMZ partial");
+                    stream.Write(part, 0, part.Length);
+                }
+            }).Start();
+            Assert.False(Download("Setup.exe", "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port));
+            server.Stop();
+
+            string files = Program.almetraDir + "files/";
+            Directory.CreateDirectory(files);
+            using (ZipArchive zip = new ZipArchive(File.Create(files + "Acme.zip"), ZipArchiveMode.Create))
+            {
+                using (Stream setup = zip.CreateEntry("Acme/Setup.exe").Open()) setup.Write(new byte[100000], 0, 100000);
+                zip.CreateEntry("readme.txt");
+            }
+            // another maker's utilities left the same readme in the folder
+            File.WriteAllText(Program.almetraDir + "OPOS Util/readme.txt", "");
+            Assert.False(Download("Acme.zip", new Uri(files).AbsoluteUri.TrimEnd('/')));
         }
     }
 }
