@@ -162,11 +162,11 @@ namespace Print_Delivery_Order
             if(printerInfo.BusinessId == null)
             {
                 // The lookup matches on the upper-cased company name, the first four characters of
-                // the street (trailing blanks trimmed, upper-cased) and the email exactly. For
-                // example, "5 Oak Ave" is compared as "5 OA".
+                // the street (all of a shorter one; trailing blanks trimmed, upper-cased) and the
+                // email exactly. For example, "5 Oak Ave" is compared as "5 OA".
                 stSQL = "SELECT ID FROM tblBUSINESS WHERE " +
                         "BUSINESSNAME = '" + EscapeSql(printerInfo.CompanyName.ToUpper()) + "' AND " +
-                        "STREET = '" + EscapeSql(printerInfo.CompanyAddress.Substring(0,4).TrimEnd().ToUpper()) + "' AND " +
+                        "STREET = '" + EscapeSql(printerInfo.CompanyAddress.Substring(0, Math.Min(4, printerInfo.CompanyAddress.Length)).TrimEnd().ToUpper()) + "' AND " +
                         "EMAIL = '" + EscapeSql(printerInfo.EmailAddress) + "'";
                 name = DBClass.GetDataValueHost(stSQL);
 
@@ -174,12 +174,10 @@ namespace Print_Delivery_Order
                 {
                     name = ClassUtil.GetNewBusinessId();
                 }
-                else
-                {
-                    // BusinessId is written to printerInfo only when the lookup finds a row.
-                    // Otherwise it stays null, so the next save queries again.
-                    printerInfo.BusinessId = name;
-                }
+
+                // The found id, or a new one when no row matches; it stays null only when the
+                // host can't be reached, so the next save queries again.
+                printerInfo.BusinessId = name;
             }
 
             try
@@ -259,9 +257,9 @@ namespace Print_Delivery_Order
 
                 printerInfo.Footer = txtFooter.Text.Trim();
 
-                // The saved printer flag follows whether a printer list exists, not whether the
-                // last test printed.
-                if (printerInfo.PrinterList != null)
+                // The saved printer flag follows whether the printer list holds a printer, not
+                // whether the last test printed.
+                if (printerInfo.PrinterList != null && printerInfo.PrinterList.Count > 0)
                 {
                     printerInfo.PrinterTestPassed = true;
                 }
@@ -343,10 +341,11 @@ namespace Print_Delivery_Order
                 txtPopServer.Text.Length > 0 &&
                 txtPopPort.Text.Length > 0)
             {
-                // The port and SSL fields are converted only after the non-empty checks above. The
-                // cursor is reset on every branch before a message box appears.
+                // The port and SSL fields are converted only after the non-empty checks above; a port
+                // that does not parse is tried as 0 and fails. The cursor is reset on every branch
+                // before a message box appears.
                 if (ClassUtil.IsValidEmail(txtPopServer.Text.Trim(), 
-                                    Convert.ToInt32(txtPopPort.Text.Trim()), 
+                                    int.TryParse(txtPopPort.Text.Trim(), out int port) ? port : 0, 
                                     Convert.ToBoolean(cBoxUseSSL.Text),
                                     txtEmailAddress.Text.Trim(), 
                                     txtEmailPassword.Text.Trim()))

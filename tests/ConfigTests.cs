@@ -19,11 +19,12 @@ namespace Print_Delivery_Order.Tests
             }
         }
 
-        private static ClassPrinterInfo SaveAndExit(string companyName)
+        private static ClassPrinterInfo SaveAndExit(string companyName, string address = "5 Oak Ave")
         {
             TestSupport.ResetFolder(1000);
             ClassPrinterInfo info = TestSupport.WriteConfig();
             info.CompanyName = companyName;
+            info.CompanyAddress = address;
             File.WriteAllText(Program.pdoDir + "PdoConfig.json", JsonConvert.SerializeObject(info));
 
             using (FormConfig form = new FormConfig())
@@ -43,7 +44,9 @@ namespace Print_Delivery_Order.Tests
             Assert.Equal("Golden Wok", saved.CompanyName);
             Assert.Equal(TestSupport.PrinterName, saved.PrinterList[0].PrinterName);
 
-            Assert.Null(SaveAndExit("Silver Wok").BusinessId);
+            // no row matches: the new id is kept
+            Assert.Equal("42", SaveAndExit("Silver Wok").BusinessId);
+            Assert.Equal("42", SaveAndExit("Golden Wok", "12").BusinessId);
         }
 
         [Fact]
@@ -83,6 +86,11 @@ namespace Print_Delivery_Order.Tests
 
                 TestSupport.Get<TextBox>(form, "txtEmailPassword").Text = "wrong";
                 Assert.Equal(new[] { "Invalid email configuration." }, TestSupport.AnswerDialogs(() => TestSupport.Click(form, "btnTestEmail_Click")));
+                TestSupport.Get<TextBox>(form, "txtEmailPassword").Text = TestSupport.MailPassword;
+                TestSupport.Get<TextBox>(form, "txtPopPort").Text = "pop";
+                Assert.Equal(new[] { "Invalid email configuration." }, TestSupport.AnswerDialogs(() => TestSupport.Click(form, "btnTestEmail_Click")));
+                Assert.Equal(Cursors.Default, form.Cursor);
+                TestSupport.Get<TextBox>(form, "txtPopPort").Text = "1110";
                 Assert.False(TestSupport.Get<ClassPrinterInfo>(form, "printerInfo").EmailTestPassed);
 
                 TestSupport.Get<TextBox>(form, "txtEmailPassword").Text = TestSupport.MailPassword;
