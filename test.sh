@@ -4,5 +4,6 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build tests/Tests.csproj -v q -nologo
-export MONO_IOMAP=all
+# a time zone behind UTC, where an order sent in the evening is dated the next day in UTC
+export MONO_IOMAP=all TZ=America/New_York
 xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/Tests.dll "$@"

@@ -353,12 +353,12 @@ namespace Print_Delivery_Order
                         switch (from)
                         {
                             case "orders@doordash.com":
-                                if (msg.Headers.DateSent.Date == DateTime.Now.Date)
+                                if (msg.Headers.DateSent.ToLocalTime().Date == DateTime.Now.Date)
                                 {
                                     fmtSList.Clear();
                                     subject = msg.Headers.Subject;
-                                    //check the order by subject
-                                    if (subject.ToLower().Contains("order"))
+                                    //check the order by subject, which gives the order number after '#' and the customer before " for "
+                                    if (subject.ToLower().Contains("order") && subject.Contains("#") && subject.ToLower().Contains(" for "))
                                     {
                                         orderId = subject.Split('#')[1].Trim();
                                         //check customer from subject for flaged
@@ -383,6 +383,9 @@ namespace Print_Delivery_Order
 
                                             // from email attachment get order PDF from doordash
                                             attachments = msg.FindAllAttachments();
+                                            // the subject's order number and customer stand until the PDF gives its own
+                                            doorDashOrderNumberFromPdf = orderId;
+                                            doorDashCustomerNameFromPdf = customer;
 
                                             try
                                             {
@@ -423,9 +426,9 @@ namespace Print_Delivery_Order
                                                     {
                                                         orderId = doorDashOrderNumberFromPdf;
                                                     }
-                                                    if (!IsLogged("DoorDash", doorDashOrderNumberFromPdf))
+                                                    if (!IsLogged("DoorDash", orderId))
                                                     {
-                                                        WriteDeliveryLog("DoorDash", doorDashCustomerNameFromPdf, doorDashOrderNumberFromPdf, total);
+                                                        WriteDeliveryLog("DoorDash", doorDashCustomerNameFromPdf, orderId, total);
                                                         ClassUtil.SaveOrder(order);
                                                         ConfirmOrder();
                                                     }
@@ -435,7 +438,7 @@ namespace Print_Delivery_Order
                                             {
                                                 try
                                                 {
-                                                    WriteDeliveryLog("DoorDash", doorDashCustomerNameFromPdf, doorDashOrderNumberFromPdf, total);
+                                                    WriteDeliveryLog("DoorDash", doorDashCustomerNameFromPdf, orderId, total);
                                                 }
                                                 catch { }
                                                 //Print Invoice - not-printed order informaiton
@@ -468,7 +471,7 @@ namespace Print_Delivery_Order
                                 }
                                 break;
                             case "orders@eat.grubhub.com":
-                                if (msg.Headers.DateSent.Date == DateTime.Now.Date)
+                                if (msg.Headers.DateSent.ToLocalTime().Date == DateTime.Now.Date)
                                 {
                                     subject = msg.Headers.Subject;
                                     orderId = subject.Split(' ')[1];

@@ -91,16 +91,47 @@ namespace Print_Delivery_Order.Tests
         }
 
         [Fact]
-        public void SkipsOrdersNotFromToday()
+        public void PrintsOnlyOrdersSentToday()
         {
             TestSupport.ResetFolder(1000);
             Mailbox.Clear();
             Mailbox.Put(Mailbox.Grubhub("555", "Old Customer", "$10.00", DateTimeOffset.Now.AddDays(-1)));
+            // sent this evening: in UTC (test.sh runs the tests behind UTC) it is already tomorrow
+            Mailbox.Put(Mailbox.Grubhub("556", "Late Customer", "$11.00", new DateTimeOffset(DateTime.Today.AddHours(23.5))));
 
             Listen(Tick);
-            Assert.Equal("", TestSupport.Printed());
-            Assert.Equal("", Log("Grubhub"));
-            Assert.Equal(1000m, ClassUtil.GetCurrentThreshold());
+            Assert.DoesNotContain("Order: 555", TestSupport.Printed());
+            Assert.Contains("@ LATE CUSTOMER @ 556:$11.00", Log("Grubhub"));
+            Assert.Single(Log("Grubhub").Trim().Split('\n'));
+            Assert.Equal(989m, ClassUtil.GetCurrentThreshold());
+        }
+
+        [Fact]
+        public void DoorDashOrdersAreKeptByTheSubjectsNumber()
+        {
+            TestSupport.ResetFolder(1000);
+            Mailbox.Clear();
+            Mailbox.Put(Mailbox.DoorDash("A1", "John D.", "$10.00", DateTimeOffset.Now));
+            Listen(form =>
+            {
+                Tick(form);
+                // the PDF's number differs from the subject's; the next PDF gives none in its form;
+                // the newest mail is no order
+                Mailbox.Put(Mailbox.DoorDash("B2", "Amy K.", "$20.00", DateTimeOffset.Now, Mailbox.OrderPdf("7781", "Amy K.", "$20.00")));
+                Mailbox.Put(Mailbox.DoorDash("C3", "Bea M.", "$30.00", DateTimeOffset.Now, Mailbox.OrderPdf("C3", "Bea M.", "$30.00", "Order Number C3")));
+                MimeKit.MimeMessage notice = Mailbox.DoorDash("D4", "Dan P.", "$5.00", DateTimeOffset.Now);
+                notice.Subject = "Your order summary";
+                Mailbox.Put(notice);
+                Tick(form);
+                Tick(form);
+            });
+            string printed = TestSupport.Printed();
+            Assert.Contains("DoorDash Order: 7781", printed);
+            Assert.Contains("DoorDash Order: C3", printed);
+            Assert.Contains("Customer: BEA M.", printed);
+            Assert.Contains("@ AMY K. @ B2:$20.00", Log("DoorDash"));
+            Assert.Contains("@ BEA M. @ C3:$30.00", Log("DoorDash"));
+            Assert.Equal(940m, ClassUtil.GetCurrentThreshold());
         }
 
         [Fact]

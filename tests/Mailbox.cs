@@ -27,12 +27,12 @@ namespace Print_Delivery_Order.Tests
             message.WriteTo(Maildir + "new/" + Guid.NewGuid().ToString("N") + ".localhost");
         }
 
-        public static byte[] OrderPdf(string orderNumber, string customer, string total)
+        public static byte[] OrderPdf(string orderNumber, string customer, string total, string numberLine = null)
         {
             string[] lines =
             {
                 "Golden Wok - Order #" + orderNumber,
-                "Order Number: " + orderNumber,
+                numberLine ?? "Order Number: " + orderNumber,
                 customer + " - 3 items for delivery",
                 "Delivery at 12:30 PM",
                 "Golden Wok",

@@ -104,13 +104,13 @@ namespace OpenPop.Mime.Header
             MailboxAddress from = message.From.Mailboxes.FirstOrDefault();
             From = new RfcMailAddress(from == null ? "" : from.Address);
             Subject = message.Subject;
-            DateSent = message.Date.LocalDateTime;
+            DateSent = message.Date.UtcDateTime;
         }
 
         public RfcMailAddress From { get; private set; }
         public string Subject { get; private set; }
         /// <summary>
-        /// The Date header in this machine's local time.
+        /// The Date header in UTC, not converted to this machine's time zone.
         /// </summary>
         public DateTime DateSent { get; private set; }
     }
