@@ -111,7 +111,7 @@ namespace Print_Delivery_Order
                 order.Time = Convert.ToDateTime(entry.Split('@')[0]);
                 order.Name = entry.Split('@')[1].Trim();
                 order.OrderNumber = entry.Split('@')[2].Split(':')[0].Trim();
-                order.Amount = entry.Split('@')[2].Split(':')[1].TrimStart('$');
+                order.Amount = entry.Split('@')[2].Split(':')[1].Trim().TrimStart('$');
                 order.Company = fi.Name.Split(' ')[0];
 
                 orderList.Add(order);
@@ -174,9 +174,9 @@ namespace Print_Delivery_Order
             {
               while ((entry = sr.ReadLine()) != null)
               {
-                // This matches when the customer name appears anywhere in a blocked line, not only
-                // in the name field.
-                if (entry.Contains(listViewOrders.SelectedItems[0].SubItems[2].Text))
+                // This matches the customer name in a blocked line's name field only.
+                string[] entries = entry.Split('@');
+                if (entries.Length > 2 && entries[2].Trim() == listViewOrders.SelectedItems[0].SubItems[2].Text)
                 {
                   blocked = true;
                   break;
@@ -229,7 +229,7 @@ namespace Print_Delivery_Order
 
     /// <summary>
     /// Copies every BlockedList.dat line except those equal to target into a temp file, then swaps
-    /// it in. Returns true whenever no exception occurs, whether or not a line was removed.
+    /// it in. Returns true when a line was removed and no exception occurs.
     /// </summary>
     private bool Unblock(string target)
     {
@@ -253,6 +253,8 @@ namespace Print_Delivery_Order
                 // " separators.
                 if (line != target)
                   sw.WriteLine(line);
+                else
+                  found = true;
               }
             }
           }
@@ -261,11 +263,10 @@ namespace Print_Delivery_Order
         // Delete comes before Move because File.Move fails when the destination already exists.
         File.Delete(Path.Combine(programLogFolder, "BlockedList.dat"));
         File.Move(tempFile, Path.Combine(programLogFolder, "BlockedList.dat"));
-
-        found = true;
       }
       catch (Exception ex)
       {
+        found = false;
         MessageBox.Show("Error on unblock order - " + ex.Message);
       }
 
@@ -312,6 +313,10 @@ namespace Print_Delivery_Order
                 }
 
                 PopulateListView();
+              }
+              else
+              {
+                MessageBox.Show("Could not find " + listViewOrders.SelectedItems[0].SubItems[2].Text + " in blocked list.");
               }
             }
           }

@@ -132,12 +132,12 @@ namespace Print_Delivery_Order
                                 {
                                     // A line is split on '@': the first field must parse as a
                                     // date, and the third must hold a ':' whose right side, after
-                                    // leading '$' signs are trimmed, parses as a decimal. For
-                                    // "x@y@Total:$12.50" the amount is 12.50.
+                                    // blanks and leading '$' signs are trimmed, parses as a decimal.
+                                    // For "x@y@Total:$12.50" the amount is 12.50.
                                     doorDashOrder = new DoorDashOrder()
                                     {
                                         Time = Convert.ToDateTime(lineData.Split('@')[0]),
-                                        Amount = Convert.ToDecimal(lineData.Split('@')[2].Split(':')[1].TrimStart('$')),
+                                        Amount = Convert.ToDecimal(lineData.Split('@')[2].Split(':')[1].Trim().TrimStart('$')),
                                     };
 
                                     doorDashList.Add(doorDashOrder);
@@ -162,7 +162,7 @@ namespace Print_Delivery_Order
                                     grubHubOrder = new GrubhubOrder()
                                     {
                                         Time = Convert.ToDateTime(lineData.Split('@')[0]),
-                                        Amount = Convert.ToDecimal(lineData.Split('@')[2].Split(':')[1].TrimStart('$')),
+                                        Amount = Convert.ToDecimal(lineData.Split('@')[2].Split(':')[1].Trim().TrimStart('$')),
                                     };
 
                                     grughubList.Add(grubHubOrder);
@@ -177,8 +177,7 @@ namespace Print_Delivery_Order
                                     }
                                 }
                             }
-                            // Close only runs when the file is read to the end; an exception
-                            // thrown while parsing skips it.
+                            // An exception thrown while parsing closes the file in the catch below.
                             srFileReader.Close();
                         }
 
@@ -188,6 +187,7 @@ namespace Print_Delivery_Order
             }
             catch (Exception ex)
             {
+                if (srFileReader != null) srFileReader.Close();
                 ClassUtil.WriteLogFile("Error on reading files - " + ex.Message);
             }
 

@@ -20,7 +20,8 @@ namespace Print_Delivery_Order.Tests
             TestSupport.ResetFolder(1000);
             DateTime today = DateTime.Now.Date.AddHours(12);
             WriteLog("DoorDash", today, "JOHN D.", "A1", "$30.00");
-            WriteLog("DoorDash", today, "AMY K.", "A2", "$12.50");
+            // the layout the log readers document: "time @ name @ orderNumber : $amount"
+            WriteLog("DoorDash", today, "AMY K.", "A2 ", " $12.50");
             WriteLog("DoorDash", today.AddDays(-1), "JOHN D.", "A3", "$20.00");
             WriteLog("Grubhub", today, "JANE SMITH", "G1", "$40.00");
         }
@@ -72,6 +73,14 @@ namespace Print_Delivery_Order.Tests
                     TestSupport.AnswerDialogs(() => TestSupport.Click(form, "btnUnblock_Click")));
                 Assert.False(ClassUtil.IsBlockedCustomer("AMY K."));
                 Assert.Equal("", File.ReadAllText(Program.logDir + "BlockedList.dat"));
+
+                // blocked by one order, not found by another
+                TestSupport.Click(form, "btnShowAll_Click");
+                list.Items.Cast<ListViewItem>().First(i => i.SubItems[4].Text == "A1").Selected = true;
+                TestSupport.AnswerDialogs(() => TestSupport.Click(form, "btnBlock_Click"));
+                list.Items.Cast<ListViewItem>().First(i => i.SubItems[4].Text == "A3").Selected = true;
+                Assert.Equal("Could not find JOHN D. in blocked list.", TestSupport.AnswerDialogs(() => TestSupport.Click(form, "btnUnblock_Click")).Last());
+                Assert.True(ClassUtil.IsBlockedCustomer("JOHN D."));
             }
         }
     }
