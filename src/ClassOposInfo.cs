@@ -55,14 +55,14 @@ namespace Print_Delivery_Order
             {
                 // The index i is reused to read appNames, which is why the two arrays must line
                 // up.
-                var appFile = appPaths[i].ToString();
+                var appFile = appPaths[i];
 
                 if (IsFound(appFile))
                 {
                     foundUtil = new FoundUtil()
                     {
-                        UtilName = appNames[i].ToString(),
-                        FullPath = appPaths[i].ToString()
+                        UtilName = appNames[i],
+                        FullPath = appPaths[i]
                     };
 
                     foundUtilList.Add(foundUtil);
@@ -87,14 +87,14 @@ namespace Print_Delivery_Order
         {
             bool file = false;
 
-            if (installedAppFile.StartsWith("OPOS Util") == true)
+            if (installedAppFile.StartsWith("OPOS Util"))
             {
                 if (File.Exists(Program.almetraDir + installedAppFile))
                 {
                     file = true;
                 }
             }
-            else if (installedAppFile.StartsWith("C:") == true)
+            else if (installedAppFile.StartsWith("C:"))
             {
                 if (File.Exists(installedAppFile))
                 {

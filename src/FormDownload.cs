@@ -28,7 +28,7 @@ namespace Print_Delivery_Order
 
             try
             {
-                if (fileName.EndsWith(".zip") == true)
+                if (fileName.EndsWith(".zip"))
                 {
                     if (Directory.Exists(destPath + "\\" + _fileName.Replace(".zip", "")))
                     {
@@ -54,7 +54,7 @@ namespace Print_Delivery_Order
             client.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(Client_DownloadFileCompleted);
             client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(Client_DownloadProgressChanged);
 
-            if (fileName.EndsWith(".zip") == true)
+            if (fileName.EndsWith(".zip"))
             {
                 client.DownloadFileAsync(new Uri(sourcePath + @"/" + fileName), tempPath + "\\" + fileName);
             }
@@ -78,7 +78,7 @@ namespace Print_Delivery_Order
                     throw e.Error;
                 }
 
-                if (fileName.EndsWith("zip") == true)
+                if (fileName.EndsWith("zip"))
                 {
                     if (File.Exists(tempPath + "\\" + fileName))
                     {
@@ -105,7 +105,7 @@ namespace Print_Delivery_Order
                         client.Dispose();
                     }
 
-                    if (fileName.EndsWith(".zip") == true)
+                    if (fileName.EndsWith(".zip"))
                     {
                         //Extraction will start here
                         ExtractFile();

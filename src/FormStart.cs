@@ -126,7 +126,6 @@ namespace Print_Delivery_Order
 
         private void ConfirmOrder()
         {
-            string s = null;
             if (!ClassUtil.IsBlockedCustomer(customer))
             {
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
@@ -134,7 +133,7 @@ namespace Print_Delivery_Order
                 {
                     try
                     {
-                        s = wc.DownloadString(confirmLink);
+                        wc.DownloadString(confirmLink);
                     }
                     catch (Exception ex)
                     {
@@ -349,7 +348,7 @@ namespace Print_Delivery_Order
                         statusStrip.Update();
 
                         OpenPop.Mime.Message msg = client.GetMessage(mailIndex);
-                        from = msg.Headers.From.Address.ToString().ToLower();
+                        from = msg.Headers.From.Address.ToLower();
                         switch (from)
                         {
                             case "orders@doordash.com":
@@ -1106,7 +1105,7 @@ namespace Print_Delivery_Order
                     string strDirName = Program.almetraDir + "OPOS Util";
                     string strFileName = manufacturer + ".zip";
                     FormDownload formDownload = new FormDownload(strDownLoadUrl, strDirName, strFileName);
-                    formDownload.ShowDialog((IWin32Window)this);
+                    formDownload.ShowDialog(this);
 
                     if (formDownload.IsSuccessful())
                     {
