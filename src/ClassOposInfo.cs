@@ -42,14 +42,14 @@ namespace Print_Delivery_Order
 
         public ClassOposInfo()
         {
-            CreateFountList();
+            CreateFoundList();
         }
 
         /// <summary>
         /// Runs once from the constructor, so utilities installed after this object is created are
         /// not picked up.
         /// </summary>
-        private void CreateFountList()
+        private void CreateFoundList()
         {
             for (var i = 0; i < appPaths.Length; i++)
             {
@@ -85,20 +85,20 @@ namespace Print_Delivery_Order
         /// </summary>
         private bool IsFound(string installedAppFile)
         {
-            bool file = false;
+            bool found = false;
 
             if (installedAppFile.StartsWith("OPOS Util"))
             {
                 if (File.Exists(Program.almetraDir + installedAppFile))
                 {
-                    file = true;
+                    found = true;
                 }
             }
             else if (installedAppFile.StartsWith("C:"))
             {
                 if (File.Exists(installedAppFile))
                 {
-                    file = true;
+                    found = true;
                 }
             }
             else
@@ -107,15 +107,15 @@ namespace Print_Delivery_Order
                 // reported only once.
                 if (File.Exists(Path.Combine(Program.programFilesDir, installedAppFile)))
                 {
-                    file = true;
+                    found = true;
                 }
                 else if (File.Exists(Path.Combine(Program.programFilesX86Dir, installedAppFile)))
                 {
-                    file = true;
+                    found = true;
                 }
             }
 
-            return file;
+            return found;
         }
 
         /// <summary>

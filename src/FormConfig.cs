@@ -155,7 +155,7 @@ namespace Print_Delivery_Order
             string stConfig = null;
             string stSQL = null;
             bool ret = false;
-            string name = null;
+            string id = null;
 
             // The business lookup runs only while no BusinessId is stored. Once it is set, later
             // saves skip the database.
@@ -168,16 +168,16 @@ namespace Print_Delivery_Order
                         "BUSINESSNAME = '" + EscapeSql(printerInfo.CompanyName.ToUpper()) + "' AND " +
                         "STREET = '" + EscapeSql(printerInfo.CompanyAddress.Substring(0, Math.Min(4, printerInfo.CompanyAddress.Length)).TrimEnd().ToUpper()) + "' AND " +
                         "EMAIL = '" + EscapeSql(printerInfo.EmailAddress) + "'";
-                name = DBClass.GetDataValueHost(stSQL);
+                id = DBClass.GetDataValueHost(stSQL);
 
-                if(name == null)
+                if(id == null)
                 {
-                    name = ClassUtil.GetNewBusinessId();
+                    id = ClassUtil.GetNewBusinessId();
                 }
 
                 // The found id, or a new one when no row matches; it stays null only when the
                 // host can't be reached, so the next save queries again.
-                printerInfo.BusinessId = name;
+                printerInfo.BusinessId = id;
             }
 
             try

@@ -345,10 +345,10 @@ namespace Print_Delivery_Order
       {
         // orderList is cleared only when the file exists. Otherwise the previous list is kept and
         // shown.
-        StreamReader sr3 = new StreamReader(Path.Combine(programLogFolder, "BlockedList.dat"));
+        StreamReader sr = new StreamReader(Path.Combine(programLogFolder, "BlockedList.dat"));
         orderList.Clear();
 
-        while ((entry = sr3.ReadLine()) != null)
+        while ((entry = sr.ReadLine()) != null)
         {
           entries = entry.Split('@');
 
@@ -365,7 +365,7 @@ namespace Print_Delivery_Order
           orderList.Add(order);
         }
 
-        if (sr3 != null) sr3.Close();
+        if (sr != null) sr.Close();
       }
       else
       {

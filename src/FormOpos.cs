@@ -72,7 +72,7 @@ namespace Print_Delivery_Order
         {
             InitializeComponent();
         }
-        public string GetManufactuerer()
+        public string GetManufacturer()
         {
             return manufacturer;
         }

@@ -9,7 +9,7 @@ namespace Print_Delivery_Order
     {
         string programLogFolder = Program.logDir;
         List<DoorDashOrder> doorDashList = new List<DoorDashOrder>();
-        List<GrubhubOrder> grughubList = new List<GrubhubOrder>();
+        List<GrubhubOrder> grubhubList = new List<GrubhubOrder>();
         List<Company> companyList = new List<Company>();
         public class DoorDashOrder
         {
@@ -49,7 +49,7 @@ namespace Print_Delivery_Order
         private RadioButton rbtnWeek;
         private GroupBox gBoxChartType;
         private RadioButton rbtnPie;
-        private RadioButton rbtnSylinder;
+        private RadioButton rbtnCylinder;
         private RadioButton rbtnLine;
 
         public FormReport()
@@ -81,7 +81,7 @@ namespace Print_Delivery_Order
             }
             else
             {
-                CreateChartSylinder();
+                CreateChartCylinder();
             }
         }
 
@@ -165,7 +165,7 @@ namespace Print_Delivery_Order
                                         Amount = Convert.ToDecimal(lineData.Split('@')[2].Split(':')[1].Trim().TrimStart('$')),
                                     };
 
-                                    grughubList.Add(grubHubOrder);
+                                    grubhubList.Add(grubHubOrder);
 
                                     for (int c = 0; c < companyList.Count; c++)
                                     {
@@ -254,7 +254,7 @@ namespace Print_Delivery_Order
         /// Builds the week or month view: one point per day for the selected company, or one series
         /// per company when "All" is chosen, with the series stacked in cylinder mode.
         /// </summary>
-        private void CreateChartSylinder()
+        private void CreateChartCylinder()
         {
             string chartName = "Company";
             ChartArea chartArea1 = new ChartArea();
@@ -332,7 +332,7 @@ namespace Print_Delivery_Order
                     series[i] = new Series();
                     series[i].Name = companies[i];
 
-                    if (rbtnSylinder.Checked)
+                    if (rbtnCylinder.Checked)
                     {
                         // StackedColumn puts each day's companies on top of each other, so a
                         // column's height is that day's combined sales.
@@ -368,7 +368,7 @@ namespace Print_Delivery_Order
                 series[0].Name = reportType;
                 series[0].ChartType = SeriesChartType.StackedColumn;
 
-                if (rbtnSylinder.Checked)
+                if (rbtnCylinder.Checked)
                 {
                     series[0].ChartType = SeriesChartType.StackedColumn;
                     series[0].CustomProperties = "DrawingStyle=Cylinder";
@@ -417,7 +417,7 @@ namespace Print_Delivery_Order
                     break;
 
                 case "Grubhub":
-                    foreach (GrubhubOrder g in grughubList)
+                    foreach (GrubhubOrder g in grubhubList)
                     {
                         if (g.Time.Year == saleDate.Year && g.Time.Month == saleDate.Month && g.Time.Day == saleDate.Day)
                         {
@@ -458,7 +458,7 @@ namespace Print_Delivery_Order
             this.CreateChart();
         }
 
-        private void rbtnSylinder_Click(object sender, EventArgs e)
+        private void rbtnCylinder_Click(object sender, EventArgs e)
         {
             this.CreateChart();
         }
@@ -509,7 +509,7 @@ namespace Print_Delivery_Order
 			this.chart1 = new System.Windows.Forms.DataVisualization.Charting.Chart();
 			this.btnClose = new System.Windows.Forms.Button();
 			this.gBoxChartType = new System.Windows.Forms.GroupBox();
-			this.rbtnSylinder = new System.Windows.Forms.RadioButton();
+			this.rbtnCylinder = new System.Windows.Forms.RadioButton();
 			this.rbtnPie = new System.Windows.Forms.RadioButton();
 			this.rbtnLine = new System.Windows.Forms.RadioButton();
 			this.panelMain.SuspendLayout();
@@ -642,25 +642,25 @@ namespace Print_Delivery_Order
 			// 
 			this.gBoxChartType.Controls.Add(this.rbtnLine);
 			this.gBoxChartType.Controls.Add(this.rbtnPie);
-			this.gBoxChartType.Controls.Add(this.rbtnSylinder);
+			this.gBoxChartType.Controls.Add(this.rbtnCylinder);
 			this.gBoxChartType.Location = new System.Drawing.Point(501, 439);
 			this.gBoxChartType.Name = "gBoxChartType";
 			this.gBoxChartType.Size = new System.Drawing.Size(228, 38);
 			this.gBoxChartType.TabIndex = 7;
 			this.gBoxChartType.TabStop = false;
 			// 
-			// rbtnSylinder
+			// rbtnCylinder
 			// 
-			this.rbtnSylinder.AutoSize = true;
-			this.rbtnSylinder.Checked = true;
-			this.rbtnSylinder.Location = new System.Drawing.Point(6, 12);
-			this.rbtnSylinder.Name = "rbtnSylinder";
-			this.rbtnSylinder.Size = new System.Drawing.Size(80, 21);
-			this.rbtnSylinder.TabIndex = 0;
-			this.rbtnSylinder.TabStop = true;
-			this.rbtnSylinder.Text = "Sylinder";
-			this.rbtnSylinder.UseVisualStyleBackColor = true;
-			this.rbtnSylinder.Click += new System.EventHandler(this.rbtnSylinder_Click);
+			this.rbtnCylinder.AutoSize = true;
+			this.rbtnCylinder.Checked = true;
+			this.rbtnCylinder.Location = new System.Drawing.Point(6, 12);
+			this.rbtnCylinder.Name = "rbtnCylinder";
+			this.rbtnCylinder.Size = new System.Drawing.Size(80, 21);
+			this.rbtnCylinder.TabIndex = 0;
+			this.rbtnCylinder.TabStop = true;
+			this.rbtnCylinder.Text = "Sylinder";
+			this.rbtnCylinder.UseVisualStyleBackColor = true;
+			this.rbtnCylinder.Click += new System.EventHandler(this.rbtnCylinder_Click);
 			// 
 			// rbtnPie
 			// 

@@ -391,16 +391,16 @@ namespace Print_Delivery_Order
                                                 toolStriplbl.Text = doingStr + "translating...";
                                                 statusStrip.Update();
                                                 iTextSharp.text.pdf.PdfReader rdr = new iTextSharp.text.pdf.PdfReader(new System.IO.MemoryStream(attachments[0].Body));
-                                                string NewText = string.Empty;
+                                                string pdfText = string.Empty;
                                                 for (int p = 1; p <= rdr.NumberOfPages; p++)
                                                 {
-                                                    NewText += PdfTextExtractor.GetTextFromPage(rdr, p);
+                                                    pdfText += PdfTextExtractor.GetTextFromPage(rdr, p);
                                                 }
                                                 rdr.Close();
                                                 //get the total from PDF
                                                 try
                                                 {
-                                                    total = NewText.Substring(NewText.IndexOf("Total:") + 6);
+                                                    total = pdfText.Substring(pdfText.IndexOf("Total:") + 6);
                                                     total = total.Substring(0, total.IndexOf("\n")).Trim();
                                                 }
                                                 catch (Exception ex) { MessageBox.Show(ex.Message); }
@@ -416,7 +416,7 @@ namespace Print_Delivery_Order
                                                 // convert pdf to lines
                                                 toolStriplbl.Text = doingStr + "printing...";
                                                 statusStrip.Update();
-                                                fmtSList = CreateOrderFormatUsingItext(NewText);
+                                                fmtSList = CreateOrderFormatUsingItext(pdfText);
                                                 order = new Order() { DeliveryCompany = "DoorDash", OrderId = doorDashOrderNumberFromPdf, Customer = customer.ToUpper(), Prepaid = prepaid, Lines = fmtSList };
                                                 printed = ClassUtil.PrintOrderFromList(order);
                                                 if (printed)
@@ -508,11 +508,11 @@ namespace Print_Delivery_Order
                                             customer = customer.Trim(new char[] { '\r', '>' }).Trim().ToUpper();
 
                                             //get order number and print it
-                                            string tempString = htmlString.Substring(htmlString.ToLower().IndexOf("confirmation code:") + 18).Trim();
-                                            tempString = HtmlToPlainText(tempString.Substring(0, tempString.IndexOf("</strong>")));
-                                            tempString = HtmlToPlainText(tempString).Trim(new char[] { '\r', '\n' });
+                                            string confirmationCode = htmlString.Substring(htmlString.ToLower().IndexOf("confirmation code:") + 18).Trim();
+                                            confirmationCode = HtmlToPlainText(confirmationCode.Substring(0, confirmationCode.IndexOf("</strong>")));
+                                            confirmationCode = HtmlToPlainText(confirmationCode).Trim(new char[] { '\r', '\n' });
                                             fmtSList.Add(orderId + " " + deliverStr.ToUpper());
-                                            fmtSList.Add(customer + " - Confirmation: " + tempString);
+                                            fmtSList.Add(customer + " - Confirmation: " + confirmationCode);
 
                                             // get has napkin and spoon
                                             fmtSList = ClassUtil.CreateOrderFromHtml(fmtSList, htmlString);
@@ -1093,7 +1093,7 @@ namespace Print_Delivery_Order
             {
                 FormOpos frmOpos = new FormOpos();
                 frmOpos.ShowDialog(this);
-                manufacturer = frmOpos.GetManufactuerer();
+                manufacturer = frmOpos.GetManufacturer();
                 model = frmOpos.GetModel();
                 frmOpos.Dispose();
 
