@@ -107,8 +107,7 @@ namespace Print_Delivery_Order
 
         internal static AppFile ReadAppFile()
         {
-            AppFile ret = JsonConvert.DeserializeObject<AppFile>(File.ReadAllText(appFile));
-            return ret;
+            return JsonConvert.DeserializeObject<AppFile>(File.ReadAllText(appFile));
         }
 
         private static void WriteAppFile(AppFile app)
@@ -169,9 +168,7 @@ namespace Print_Delivery_Order
         /// </summary>
         public static bool ReduceAmount(decimal amount)
         {
-            bool ret = false;
-            ret = ChangeThreshold("Reduce", null, null, -amount);
-            return ret;
+            return ChangeThreshold("Reduce", null, null, -amount);
         }
 
         public static string GetUserEmail()
@@ -416,9 +413,7 @@ namespace Print_Delivery_Order
 
         public static bool PrintTestString(string printerName)
         {
-            bool ret = false;
-            ret = PrintToPrinter(printerName, new List<string>() { ESC + "|cA" + ESC + "|bCPrint Delivery Order test\n" + ESC + "|cA" + printerName + "\n" + DateTime.Now.ToString("G") + "\n\n\n" });
-            return ret;
+            return PrintToPrinter(printerName, new List<string>() { ESC + "|cA" + ESC + "|bCPrint Delivery Order test\n" + ESC + "|cA" + printerName + "\n" + DateTime.Now.ToString("G") + "\n\n\n" });
         }
 
         /// <summary>
@@ -516,9 +511,7 @@ namespace Print_Delivery_Order
         /// </summary>
         public static string GetNewBusinessId()
         {
-            string ret = null;
-            ret = DBClass.GetDataValueHost("SELECT COALESCE(MAX(ID), 0) + 1 FROM tblBUSINESS");
-            return ret;
+            return DBClass.GetDataValueHost("SELECT COALESCE(MAX(ID), 0) + 1 FROM tblBUSINESS");
         }
 
         /// <summary>
